@@ -1,0 +1,4 @@
+// Stand-in for the runtime library Produire.Office: the launcher calls nothing of it.
+using System.Reflection;
+
+[assembly: AssemblyVersion("1.0.0.0")]
