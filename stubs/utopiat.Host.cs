@@ -8,7 +8,6 @@ namespace Produire.TypeModel
 {
 	public class PluginManager
 	{
-		/// <summary>LoadAsStandard に渡されたファイル名（順番どおり）</summary>
 		public List<string> StandardFiles = new List<string>();
 
 		public static Dictionary<string, Assembly> GetResourceAssemblies(Dictionary<string, Assembly> list)
